@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ImageObserver : Observer {
+
+	public Image targetImg;
+	public Sprite[]  sourceSprites;
+	public override void OnLanguageChanged(string val) {
+
+		// Picks the sprite by language index and ignores val. sourceSprites must cover every
+		// language.
+		targetImg.sprite = sourceSprites[LanguageHandler.currentLanguageIndex];
+	}
+}

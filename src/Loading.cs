@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class Loading : MonoBehaviour
+{
+    public static Loading _instance;
+    /// <summary>
+    /// Reuses a scene instance, or builds a persistent one holding the Canvas_Loading prefab from
+    /// Resources.
+    /// </summary>
+    public static Loading Instance
+    {
+        get
+        {
+            if (!_instance)
+            {
+                _instance = FindObjectOfType<Loading>();
+            }
+            if (!_instance)
+            {
+                _instance = new GameObject().AddComponent<Loading>();
+                newobj = (GameObject)Instantiate(Resources.Load("Canvas_Loading"));
+                newobj.transform.parent = _instance.transform;
+                _instance.gameObject.AddComponent<DontDestroy>();
+
+            }
+
+            return _instance;
+        }
+    }
+
+    static GameObject newobj;
+
+    public void LoadLevel(string str, bool needHelp = true)
+    {
+
+        // newobj is only set when Instance builds a new object.
+        newobj.SetActive(true);
+        Application.LoadLevelAsync(str);
+
+    }
+
+    void OnLevelWasLoaded()
+    {
+       Debug.Log("adada");
+        newobj.SetActive(false);
+        // Cancelling first keeps only one ShowAds pending after each scene load.
+        CancelInvoke("ShowAds");
+        Invoke("ShowAds", 1);
+       
+    }
+
+    void ShowAds()
+    {
+    }
+
+}
