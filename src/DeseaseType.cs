@@ -21,7 +21,8 @@ public class DeseaseType : MonoBehaviour
         fungus3,
         blackInfection,
         brokenTooth,
-        infectionBubble
+        infectionBubble,
+        redMouth
     }
 
     public ThisType myType;
@@ -47,8 +48,8 @@ public class DeseaseType : MonoBehaviour
     {
 
 
-        // Several kinds share handlers. toothHoles, blackInfection and microObjects fade like
-        // fungus1, and fungus3 drops like fungus2.
+        // Several kinds share handlers. toothHoles, blackInfection, microObjects and redMouth fade
+        // like fungus1, and fungus3 drops like fungus2.
         if (myType == ThisType.fungus1)
         {
             fungus1Fun();
@@ -96,6 +97,10 @@ public class DeseaseType : MonoBehaviour
         else if(myType == ThisType.infectionBubble)
         {
             infectionBubbleFun();
+        }
+        else if (myType == ThisType.redMouth)
+        {
+            fungus1Fun();
         }
     }
 

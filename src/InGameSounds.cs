@@ -28,7 +28,7 @@ public class InGameSounds : MonoBehaviour
 	/// <summary>
 	/// Skipped while the source is playing, so a new clip never cuts off the current one.
 	/// </summary>
-	public void PlaySound(int val,ulong delayyy)
+	public void PlaySound(int val,ulong delayyy = 0)
 	{
 		if (!RPlayer.obj.SOUNDSOURCE.isPlaying)
 		{

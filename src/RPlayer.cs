@@ -174,7 +174,7 @@ public class RPlayer : MonoBehaviour {
 		}
 	}
 	
-	public void PlaySource3Clip(int clipindex,ulong delayy,string Empty = " no char sound") {
+	public void PlaySource3Clip(int clipindex,ulong delayy = 0,string Empty = " no char sound") {
 		if(clipindex >= source3clips.Length) return;
 		if(!ismutesound){
               SOURCE3.clip = source3clips[clipindex];

@@ -52,7 +52,7 @@ public class SettingsPage : PageAnimationBase {
 	public void OnOffMusic()
 	{
 		isMusicOn = !isMusicOn;
-		
+		PlayerPrefs.SetInt("MusicStatus", isMusicOn ? 1 : 0);
 
 		if(isMusicOn)
 		{
@@ -69,7 +69,7 @@ public class SettingsPage : PageAnimationBase {
 	public void OnOffSound()
 	{
 		isSoundOn = !isSoundOn;
-		
+		PlayerPrefs.SetInt("SoundStatus", isSoundOn ? 1 : 0);
 		if(isSoundOn)
 		{
 			soundBtnImage.overrideSprite = onSTexture;

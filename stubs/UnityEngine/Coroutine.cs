@@ -1,0 +1,7 @@
+// Stand-in for Unity's Coroutine handle that StartCoroutine returns.
+namespace UnityEngine
+{
+    public class Coroutine
+    {
+    }
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Loads a scene through the example's own builders; tests drive it with the example's commands.
+/// </summary>
+static class Play
+{
+    public static void Load(string scene, string prefsFile = null)
+    {
+        Scenes.Boot(scene, prefsFile);
+        Engine.Step();
+    }
+
+    /// <summary>
+    /// InGame on level index, past its intro.
+    /// </summary>
+    public static void Level(int index, float seconds = 0.5f)
+    {
+        LevelsManager.currentLevel = index;
+        Load("InGame");
+        Engine.Run(seconds);
+    }
+
+    public static T Get<T>(string name) where T : class
+    {
+        return Engine.Find(name).GetComponent<T>();
+    }
+
+    public static string Text(string name)
+    {
+        return Get<UnityEngine.UI.Text>(name).text;
+    }
+
+    /// <summary>
+    /// Taps a locked tool, which asks for a rewarded video, and completes the video as the ad
+    /// network would.
+    /// </summary>
+    public static void Unlock(string tool)
+    {
+        Commands.Tap(tool);
+        AdsManager.Instance.RewardedVideoCompleted();
+    }
+}
