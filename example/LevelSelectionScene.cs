@@ -48,8 +48,8 @@ public static class LevelSelectionScene
         GameObject page = Scenes.Obj("Settings", null, 0, 0, -2);
         SettingsPage settings = page.AddComponent<SettingsPage>();
         Scenes.Words("settingsTitle", page, "settings");
-        GameObject music = Scenes.UiButton("music", page, -2, 1);
-        GameObject sound = Scenes.UiButton("sound", page, 2, 1);
+        GameObject music = Scenes.UiButton("musicBtn", page, -2, 1);
+        GameObject sound = Scenes.UiButton("soundBtn", page, 2, 1);
         Scenes.Words("musicLabel", music, "music");
         Scenes.Words("soundLabel", sound, "sound");
         GameObject close = Scenes.UiButton("close", page, 2, -1);

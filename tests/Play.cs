@@ -31,7 +31,7 @@ static class Play
 
     public static string Text(string name)
     {
-        return Get<UnityEngine.UI.Text>(name).text;
+        return Engine.Find(name).GetComponentInChildren<UnityEngine.UI.Text>().text;
     }
 
     /// <summary>
