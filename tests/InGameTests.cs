@@ -84,10 +84,7 @@ public class InGameTests
         Play.Level(0);
         Transform brush = Engine.Find("Brush").transform;
         Vector3 home = brush.position;
-        Vector3 to = Camera.main.WorldToScreenPoint(new Vector3(2, 2, 0));
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(home), true);
-        Engine.Step();
-        Engine.SetPointer(to, true);
+        Vector3 to = Play.Hold("Brush", new Vector3(2, 2, 0));
         Engine.Run(1);
         Assert.Equal(2, brush.position.x, 1);
         Assert.Equal(2.5f, brush.position.y, 1);
@@ -125,10 +122,7 @@ public class InGameTests
         Play.Level(9);
         Play.Unlock("Cleaner");
         Vector3 home = Engine.Find("Cleaner").transform.position;
-        Vector3 to = Camera.main.WorldToScreenPoint(new Vector3(2, 2, 0));
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(home), true);
-        Engine.Run(0.1f);
-        Engine.SetPointer(to, true);
+        Vector3 to = Play.Hold("Cleaner", new Vector3(2, 2, 0));
         Engine.Run(1);
         Assert.Equal(home, Engine.Find("Cleaner").transform.position);
         Assert.Equal(2, GameObject.Find("Cleaner(Clone)").transform.position.x, 1);

@@ -43,4 +43,17 @@ static class Play
         Commands.Tap(tool);
         AdsManager.Instance.RewardedVideoCompleted();
     }
+
+    /// <summary>
+    /// Presses over the object and moves the held pointer onto a point of the world; returns that
+    /// point on the screen, for the release.
+    /// </summary>
+    public static Vector3 Hold(string name, Vector3 world)
+    {
+        Engine.SetPointer(Camera.main.WorldToScreenPoint(Engine.Find(name).transform.position), true);
+        Engine.Run(0.1f);
+        Vector3 to = Camera.main.WorldToScreenPoint(world);
+        Engine.SetPointer(to, true);
+        return to;
+    }
 }

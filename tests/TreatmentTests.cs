@@ -58,10 +58,7 @@ public class TreatmentTests
     {
         Play.Level(1);
         Transform hand = Engine.Find("handL").transform;
-        Vector3 to = Camera.main.WorldToScreenPoint(Engine.Find("removable").transform.position);
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(Engine.Find("Remover").transform.position), true);
-        Engine.Step();
-        Engine.SetPointer(to, true);
+        Vector3 to = Play.Hold("Remover", Engine.Find("removable").transform.position);
         Engine.Run(3.2f);
         Assert.Equal("grip", Ailment("removable").transform.parent.name);
         Assert.Equal(0, hand.eulerAngles.z, 1);
@@ -103,10 +100,7 @@ public class TreatmentTests
         Play.Level(11);
         Play.Unlock("Drill");
         Transform bit = Engine.Find("Drill").transform.GetChild(0);
-        Vector3 to = Camera.main.WorldToScreenPoint(Engine.Find("toothHoles").transform.position);
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(Engine.Find("Drill").transform.position), true);
-        Engine.Step();
-        Engine.SetPointer(to, true);
+        Vector3 to = Play.Hold("Drill", Engine.Find("toothHoles").transform.position);
         Engine.Run(1);
         Assert.NotEqual(Vector3.one, bit.localScale);
         Assert.Equal("drill", RPlayer.obj.SOUNDSOURCE.clip.name);
@@ -155,15 +149,13 @@ public class TreatmentTests
         Engine.Run(1);
         Vector3 germ = Engine.Find("germ").transform.position;
         Vector3 glow = Engine.Find("glow").transform.position;
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(Engine.Find("scope").transform.position), true);
-        Engine.Step();
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(new Vector3(8, 4, 0)), true);
+        Vector3 to = Play.Hold("scope", new Vector3(8, 4, 0));
         Engine.Run(1);
         Assert.Equal(new Vector3(6, 2, -10.2f), Engine.Find("scope").transform.position);
         Assert.Equal(2, (Engine.Find("glow").transform.position - glow).magnitude, 2);
         Assert.Equal(new Vector2(-3, 2), (Vector2)Engine.Find("pointer").transform.position);
-        Assert.Equal(0.3f, Engine.Find("germ").transform.position.x - germ.x, 2);
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(new Vector3(8, 4, 0)), false);
+        Assert.Equal(0.33f, Engine.Find("germ").transform.position.x - germ.x, 2);
+        Engine.SetPointer(to, false);
         Engine.Run(1);
         Assert.True((Engine.Find("glow").transform.position - glow).magnitude < 0.01f);
     }
@@ -182,10 +174,7 @@ public class TreatmentTests
     public void BlackRemoverSpinsItsBitOverBlackInfection()
     {
         Play.Level(5);
-        Vector3 to = Camera.main.WorldToScreenPoint(Engine.Find("blackInfection").transform.position);
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(Engine.Find("BlackRemover").transform.position), true);
-        Engine.Step();
-        Engine.SetPointer(to, true);
+        Vector3 to = Play.Hold("BlackRemover", Engine.Find("blackInfection").transform.position);
         Engine.Run(1);
         Assert.NotEqual(0, Engine.Find("BlackRemover").transform.GetChild(0).eulerAngles.z);
         Assert.True(GameObject.Find("black teeth").activeSelf);
@@ -244,10 +233,7 @@ public class TreatmentTests
     {
         Play.Level(14);
         Play.Unlock("ToothRemover");
-        Vector3 to = Camera.main.WorldToScreenPoint(Engine.Find("Teeth3").transform.position);
-        Engine.SetPointer(Camera.main.WorldToScreenPoint(Engine.Find("ToothRemover").transform.position), true);
-        Engine.Step();
-        Engine.SetPointer(to, true);
+        Vector3 to = Play.Hold("ToothRemover", Engine.Find("Teeth3").transform.position);
         Engine.Run(0.5f);
         Assert.Equal("grip", Engine.Find("Teeth3").transform.parent.name);
         Assert.True(Engine.Find("tooth3").activeSelf);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource: "plays" a clip for the clip's length; no sound is output.
+// Stand-in for Unity's AudioSource: "plays" a clip for the clip's length while enabled; no sound is output.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -10,7 +10,7 @@ namespace UnityEngine
 
         public bool isPlaying
         {
-            get { return clip != null && playEnd >= 0 && (loop || Engine.now < playEnd); }
+            get { return enabled && clip != null && playEnd >= 0 && (loop || Engine.now < playEnd); }
         }
 
         public void Play()
