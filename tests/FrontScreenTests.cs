@@ -173,6 +173,8 @@ public class FrontScreenTests
             Assert.Equal("Ajustes", Play.Get<TextMesh>("settingsTitle").text);
             Assert.Equal("Música", Play.Get<TextMesh>("musicLabel").text);
             Assert.Equal(1, PlayerPrefs.GetInt("LanguageIndex"));
+            LanguageHandler.Instance.SetLanguageIndex("Klingon");
+            Assert.Equal(1, LanguageHandler.currentLanguageIndex);
             Commands.Press("LevelSelection", "ShowStore");
             Assert.Equal("storeTitle1", Play.Get<UnityEngine.UI.Image>("storeTitle").sprite.name);
             Play.Load("menu");

@@ -41,11 +41,6 @@ namespace UnityEngine
             return gameObject.GetComponentInParent<T>();
         }
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            gameObject.SendMessage(methodName, value, options);
-        }
-
         /// <summary>
         /// Called on the copy that Instantiate makes, after its references are pointed at the copies.
         /// </summary>

@@ -25,11 +25,6 @@ namespace UnityEngine
             Engine.Register(this);
         }
 
-        internal GameObject(string name, bool register)
-        {
-            this.name = name;
-        }
-
         public Transform transform
         {
             get { return ownTransform; }

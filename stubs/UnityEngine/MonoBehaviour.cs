@@ -15,11 +15,6 @@ namespace UnityEngine
             Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName);
         }
 
-        public void CancelInvoke()
-        {
-            Engine.timers.RemoveAll(t => t.owner == this && t.method != null);
-        }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Engine.Resume(new Engine.Timer { owner = this, routine = routine });

@@ -22,7 +22,6 @@ namespace UnityEngine
                 {
                     best = distance;
                     hitInfo.collider = c;
-                    hitInfo.distance = distance;
                 }
             }
             return hitInfo.collider != null;

@@ -37,12 +37,6 @@ namespace UnityEngine
             return values.ContainsKey(key);
         }
 
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             if (Engine.prefsFile == null)

@@ -3,12 +3,7 @@ namespace UnityEngine
 {
     public static class Random
     {
-        static System.Random generator = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            generator = new System.Random(seed);
-        }
+        static readonly System.Random generator = new System.Random();
 
         /// <summary>
         /// The upper bound is excluded, as in Unity's integer Range.

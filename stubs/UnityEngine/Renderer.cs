@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material sharedMaterial = new Material();
         Material ownMaterial;
 
@@ -17,7 +16,6 @@ namespace UnityEngine
                 }
                 return ownMaterial;
             }
-            set { ownMaterial = value; }
         }
 
         internal Material shownMaterial
