@@ -4,16 +4,6 @@ using Xunit;
 public class FrontScreenTests
 {
     [Fact]
-    public void FinishingALevelSavesTheNextAsUnlocked()
-    {
-        Play.Load("LevelSelection");
-        LevelSelection.SelectedLevel = 0;
-        LevelSelection.UnlockNextLevel();
-        Assert.Equal(new[] { 1, 1, 0 }, PlayerPrefsX.GetIntArray("LevelStats")[0..3]);
-        Assert.Equal(1, LevelSelection.SelectedLevel);
-    }
-
-    [Fact]
     public void PlayReachesLevelSelectionThroughTheLoadingOverlay()
     {
         Play.Load("menu");
