@@ -7,7 +7,12 @@ public class FrontScreenTests
     public void PlayReachesLevelSelectionThroughTheLoadingOverlay()
     {
         Play.Load("menu");
+        Assert.Equal(Vector3.zero, Engine.Find("title").transform.localScale);
+        Assert.Equal(2, Engine.Find("MenuPanel").transform.position.y);
         Engine.Run(2);
+        Assert.Equal(Vector3.one, Engine.Find("title").transform.localScale);
+        Assert.Equal(0, Engine.Find("MenuPanel").transform.position.y, 3);
+        Assert.NotEqual(0, Engine.Find("brush").transform.eulerAngles.z);
         Assert.Contains("reached Menu level 0", AdsManager.Instance.requests);
         Commands.Tap("play");
         GameObject overlay = Engine.Find("Canvas_Loading(Clone)");
