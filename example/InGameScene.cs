@@ -49,9 +49,7 @@ public static class InGameScene
 
     public static void Build()
     {
-        Scenes.Camera();
-        Scenes.Sound();
-        Scenes.Navigation();
+        Scenes.Basics();
         Effects();
         Scenes.Obj("InGameSounds", null, 0, 0).AddComponent<InGameSounds>();
         GameObject canvas = Canvas();

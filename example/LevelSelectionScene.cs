@@ -8,9 +8,7 @@ public static class LevelSelectionScene
 {
     public static void Build()
     {
-        Scenes.Camera();
-        Scenes.Sound();
-        Scenes.Navigation();
+        Scenes.Basics();
         GameObject root = Scenes.Obj("LevelSelection", null, 0, 0);
         LevelSelection selection = root.AddComponent<LevelSelection>();
         selection.blackPatch = Scenes.Picture(Scenes.Obj("blackPatch", root, 0, 0, -1));

@@ -7,9 +7,7 @@ public static class MenuScene
 {
     public static void Build()
     {
-        Scenes.Camera();
-        Scenes.Sound();
-        Scenes.Navigation();
+        Scenes.Basics();
         GameObject panel = Scenes.Obj("MenuPanel", null, 0, 0);
         Menu menu = panel.AddComponent<Menu>();
         menu.title = Scenes.Obj("title", panel, 0, 3);

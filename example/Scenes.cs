@@ -93,12 +93,22 @@ public static class Scenes
         observer.textHolder = go.AddComponent<TextMesh>();
     }
 
-    public static void Camera()
+    /// <summary>
+    /// What every scene holds: the camera, the sound player and the back key's controller.
+    /// </summary>
+    public static void Basics()
+    {
+        Camera();
+        Sound();
+        Navigation();
+    }
+
+    static void Camera()
     {
         Obj("Main Camera", null, 0, 0, -10).AddComponent<Camera>();
     }
 
-    public static void Sound()
+    static void Sound()
     {
         GameObject go = Obj("RPlayer", null, 0, 0);
         RPlayer player = go.AddComponent<RPlayer>();
@@ -122,7 +132,7 @@ public static class Scenes
     /// <summary>
     /// The back key's controller with its tint, and the shared page backdrop.
     /// </summary>
-    public static void Navigation()
+    static void Navigation()
     {
         GameObject tint = Obj("tint", null, 0, 0, -1.5f);
         tint.SetActive(false);
