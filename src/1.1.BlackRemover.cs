@@ -38,8 +38,8 @@ public class BlackRemover : MonoBehaviour
             { effect = EffectsController.instance.ShowEffect("black teeth", cold.transform.position);
                 InGameSounds.instance.PlaySound(InGameSounds.blackRemove);
             }
-            // At strength 1 or less, spinning and sound stop, but MyFun still runs on every stay.
-            if (targetType.myStrength <= 1) { canRotate = false; InGameSounds.instance.StopSound(); }
+            // At strength 10 or less the infection is destroyed, so spinning and sound stop.
+            if (targetType.myStrength <= 10) { canRotate = false; InGameSounds.instance.StopSound(); }
         }
         
     }

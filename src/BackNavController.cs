@@ -105,9 +105,8 @@ public class BackNavController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sends backClose to every object with the given name, then removes it from the list. RemoveAt
-    /// inside the forward loop shifts the next element into index i, and the loop then skips that
-    /// element.
+    /// Sends backClose to every object with the given name, then removes it from the list. After
+    /// RemoveAt the loop looks at index i again, where the next element now stands.
     /// </summary>
     static void Removelist(string nameofobj)
     {
@@ -119,7 +118,7 @@ public class BackNavController : MonoBehaviour {
                 {
                     Totalobjs[i].SendMessage("backClose",SendMessageOptions.DontRequireReceiver);
 
-                    Totalobjs.RemoveAt(i);
+                    Totalobjs.RemoveAt(i--);
                     hideTint();
                 }
             }
@@ -135,15 +134,15 @@ public class BackNavController : MonoBehaviour {
     /// <summary>
     /// Removes a name from the '_' separated navigation string, then closes the page. Example:
     /// "Store_Settings" with "Settings" becomes "Store", found at index 6, which drops the '_'
-    /// before it. IndexOf finds the first match as a substring, so a name contained in an earlier
-    /// name is removed from the wrong place.
+    /// before it. Only a whole name between separators matches, so a name contained in an earlier
+    /// name is not taken for it.
     /// </summary>
     public static void Trimstring(string Nameofsubstring)
     {
          
        char[] delimiter= {'_'};
 
-       int findIndex1 = pageNavigationStr.IndexOf(""+Nameofsubstring); 
+       int findIndex1 = ("_" + pageNavigationStr + "_").IndexOf("_" + Nameofsubstring + "_"); 
 
        string [] Objectarray =pageNavigationStr.Split(delimiter);
       

@@ -31,7 +31,7 @@ public class LevelSelection : MonoBehaviour
     void Awake ()
 		{
 				Instance = this;
-                Color c=   Color.HSVToRGB(86f, 86f, 86f);
+                Color c=   Color.HSVToRGB(86f/255, 86f/255, 86f/255);
                 c.a=0.9f;
                 blackPatch.color=c;
                 iTween.FadeTo(blackPatch.gameObject,iTween.Hash("a",0,"time",2));
@@ -92,8 +92,8 @@ public class LevelSelection : MonoBehaviour
         }
         
         /// <summary>
-        /// Unlocks the level after SelectedLevel, clamped at the array end. SelectedLevel still
-        /// increments unclamped, so after the last level it is 24.
+        /// Unlocks the level after SelectedLevel and moves SelectedLevel to it, clamped at the
+        /// array end, so after the last level it stays 23.
         /// </summary>
         public static void UnlockNextLevel ()
 		{
@@ -101,10 +101,10 @@ public class LevelSelection : MonoBehaviour
                 if (SelectedLevel + 1 < unlockLvlStatus.Length)
                 {
                     unlockLvlStatus[SelectedLevel+1] = 1;
+                    SelectedLevel++;
                 }
                   PlayerPrefsX.SetIntArray("LevelStats", unlockLvlStatus);
 
-				SelectedLevel++;
 
             }
 

@@ -15,6 +15,7 @@ public class LimitInCircle : MonoBehaviour
         if (Input.GetMouseButton(0))
         {
             mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            mousePos.z = initialPos.z;
 
             Vector3 difff = mousePos - initialPos;
             // Follows the pointer but stays within 2 units of the start. It eases there and

@@ -4,8 +4,8 @@ public class Loading : MonoBehaviour
 {
     public static Loading _instance;
     /// <summary>
-    /// Reuses a scene instance, or builds a persistent one holding the Canvas_Loading prefab from
-    /// Resources.
+    /// Reuses a scene instance, or builds a persistent one; either gets the Canvas_Loading prefab
+    /// from Resources when it has none.
     /// </summary>
     public static Loading Instance
     {
@@ -18,10 +18,13 @@ public class Loading : MonoBehaviour
             if (!_instance)
             {
                 _instance = new GameObject().AddComponent<Loading>();
-                newobj = (GameObject)Instantiate(Resources.Load("Canvas_Loading"));
-                newobj.transform.parent = _instance.transform;
                 _instance.gameObject.AddComponent<DontDestroy>();
 
+            }
+            if (!newobj)
+            {
+                newobj = (GameObject)Instantiate(Resources.Load("Canvas_Loading"));
+                newobj.transform.parent = _instance.transform;
             }
 
             return _instance;
@@ -33,7 +36,6 @@ public class Loading : MonoBehaviour
     public void LoadLevel(string str, bool needHelp = true)
     {
 
-        // newobj is only set when Instance builds a new object.
         newobj.SetActive(true);
         Application.LoadLevelAsync(str);
 

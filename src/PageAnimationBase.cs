@@ -253,10 +253,11 @@ public class PageAnimationBase : MonoBehaviour {
 	public void UpdatePageStatus()
 	{
 		Debug.Log ("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
 		// The name is added only once, so reopening the page does not duplicate it in the
 		// navigation string.
-		if(!BackNavController.pageNavigationStr.Contains("" + this.name))
+		if(!("_" + BackNavController.pageNavigationStr + "_").Contains("_" + this.name + "_"))
 		{
 			BackNavController.pageNavigationStr += "_"+this.name;
             BackNavController.Instance.Checklist(this.gameObject);
@@ -291,6 +292,7 @@ public class PageAnimationBase : MonoBehaviour {
 
 		transform.localPosition = bgPos;
 		iTween.Stop(this.gameObject);
+		CancelInvoke("DisableIt");
 
 		if(Poup2)
 		{
@@ -327,6 +329,10 @@ public class PageAnimationBase : MonoBehaviour {
 	void checkBack()
     {
     }
+	void OnDestroy()
+	{
+		BackNavController.backfunctionEvent -= checkBack;
+	}
 	public void Initialzepage()
 	{
 		Init ();

@@ -170,7 +170,7 @@ public class RPlayer : MonoBehaviour {
 		if(!ismutesound){
             SOUNDSOURCE.clip = soundclips[clipindex];
 
-            SOUNDSOURCE.Play();
+            SOUNDSOURCE.Play(delayy);
 		}
 	}
 	

@@ -23,11 +23,13 @@ public class ToolsManager : MonoBehaviour
     /// entries as allTools.
     /// </summary>
     int[] initialToolStatus = new int[] { 1, 0, 1, 1, 0, 0, 1, 0, 1, 1, 0, 1, 1, 1, 0 };
+    float startX;
 
     // Use this for initialization
     void Awake()
     {
         instance = this;
+        startX = allTools[0].transform.localPosition.x;
         toolsList.Clear();
         for (int i = 0; i < allTools.Length; i++)
         {
@@ -105,9 +107,9 @@ public class ToolsManager : MonoBehaviour
         }
         for (int i = 0; i < toShow.Length; i++)
         {
-            // Tools line up 1.2 units apart from the first tool's x: index 2 sits 2.4 to the
+            // Tools line up 1.2 units apart from the first tool's scene x: index 2 sits 2.4 to the
             // right.
-            toShow[i].transform.localPosition = new Vector3(allTools[0].transform.localPosition.x + 1.2f * i, toShow[i].transform.localPosition.y, toShow[i].transform.localPosition.z);
+            toShow[i].transform.localPosition = new Vector3(startX + 1.2f * i, toShow[i].transform.localPosition.y, toShow[i].transform.localPosition.z);
             toShow[i].SetActive(true);
         }
     }

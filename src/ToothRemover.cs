@@ -36,7 +36,7 @@ public class ToothRemover : MonoBehaviour {
         }
     }
 
-    void OnTriggerExit()
+    void OnTriggerExit2D()
     {
         // Clearing on exit also stops a release from dropping a tooth that is no longer touched.
         targetType = null;
@@ -61,6 +61,7 @@ public class ToothRemover : MonoBehaviour {
                 Collider2D myCollider = targetType.gameObject.GetComponent<Collider2D>();
 				
                 targetType.DestroyMe(1.0f);
+                FreeHands();
             }
            
         }

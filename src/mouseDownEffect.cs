@@ -37,11 +37,12 @@ public class mouseDownEffect : MonoBehaviour {
 		iTween.PunchScale (gameObject, iTween.Hash ("x", 0.25, "y", 0.25, "time", 0.5f, "easetype", "easeoutback"));
 	}
 	/// <summary>
-	/// Returns to scale 1. ClickHandler runs 0.15 s later unless a new press cancels it first.
+	/// Returns to the scale taken at enable. ClickHandler runs 0.15 s later unless a new press
+	/// cancels it first.
 	/// </summary>
 	void OnMouseUp(){
 		iTween.Stop (this.gameObject);
-		iTween.ScaleTo(gameObject, iTween.Hash("x", 1,"y",1, "time", 0.3f, "easeType", iTween.EaseType.easeInOutBack));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", orgScale.x,"y",orgScale.y, "time", 0.3f, "easeType", iTween.EaseType.easeInOutBack));
 		 
 		Invoke ("ClickHandler", 0.15f);
  	}

@@ -20,6 +20,12 @@ public class FrontScreenTests
         Engine.Step();
         Assert.Equal("LevelSelection", Application.loadedLevelName);
         Assert.False(overlay.activeInHierarchy);
+        Play.Load("menu");
+        new GameObject("Loading").AddComponent<Loading>();
+        Commands.Tap("play");
+        Assert.True(Engine.Find("Canvas_Loading(Clone)").activeInHierarchy);
+        Engine.Step();
+        Assert.Equal("LevelSelection", Application.loadedLevelName);
     }
 
     [Fact]
@@ -194,6 +200,10 @@ public class FrontScreenTests
         Assert.False(Engine.Find("Store").activeSelf);
         Assert.Equal("_Settings", BackNavController.pageNavigationStr);
         Assert.Equal("LevelSelection", Application.loadedLevelName);
+        Commands.Key("escape");
+        Commands.Press("LevelSelection", "ShowSettings");
+        Engine.Run(0.5f);
+        Assert.True(Engine.Find("Settings").activeSelf);
         Commands.Key("escape");
         Commands.Key("escape");
         Engine.Step();

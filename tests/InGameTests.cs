@@ -172,6 +172,15 @@ public class InGameTests
         Engine.Run(0.6f);
         Assert.Equal("LevelSelection", Application.loadedLevelName);
         Assert.Equal("Level 2", Play.Text("levelNo"));
+        LevelSelection.UnlockAllLevels();
+        Application.LoadLevelAsync("LevelSelection");
+        Engine.Step();
+        Commands.Tap("play_LS");
+        Engine.Step();
+        LevelComplete.instance.gameObject.SetActive(true);
+        Commands.Key("escape");
+        Engine.Run(0.6f);
+        Assert.Equal("Level 24", Play.Text("levelNo"));
     }
 
     [Fact]

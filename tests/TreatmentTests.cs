@@ -153,6 +153,7 @@ public class TreatmentTests
         Engine.Run(1);
         Assert.Equal(new Vector3(6, 2, -10.2f), Engine.Find("scope").transform.position);
         Assert.Equal(2, (Engine.Find("glow").transform.position - glow).magnitude, 2);
+        Assert.Equal(glow.z, Engine.Find("glow").transform.position.z, 2);
         Assert.Equal(new Vector2(-3, 2), (Vector2)Engine.Find("pointer").transform.position);
         Assert.Equal(0.33f, Engine.Find("germ").transform.position.x - germ.x, 2);
         Engine.SetPointer(to, false);
@@ -174,12 +175,19 @@ public class TreatmentTests
     public void BlackRemoverSpinsItsBitOverBlackInfection()
     {
         Play.Level(5);
+        Transform bit = Engine.Find("BlackRemover").transform.GetChild(0);
         Vector3 to = Play.Hold("BlackRemover", Engine.Find("blackInfection").transform.position);
         Engine.Run(1);
-        Assert.NotEqual(0, Engine.Find("BlackRemover").transform.GetChild(0).eulerAngles.z);
+        Assert.NotEqual(0, bit.eulerAngles.z);
         Assert.True(GameObject.Find("black teeth").activeSelf);
-        Engine.Run(1.5f);
+        float spin = 0;
+        for (int i = 0; i < 90 && Ailment("blackInfection") != null; i++)
+        {
+            spin = bit.eulerAngles.z;
+            Engine.Step();
+        }
         Assert.Null(Ailment("blackInfection"));
+        Assert.Equal(spin, bit.eulerAngles.z);
     }
 
     [Fact]

@@ -506,6 +506,10 @@ namespace UnityEngine
                     objects.Remove(o);
                     foreach (Component c in o.components)
                     {
+                        if (c is MonoBehaviour && ((MonoBehaviour)c).awoken)
+                        {
+                            Call(c, "OnDestroy", null, false);
+                        }
                         c.destroyed = true;
                     }
                 });
