@@ -96,7 +96,7 @@ public class BackNavController : MonoBehaviour {
         {
             for(int i=0; i<Totalobjs.Count;i++)
             {
-                if(Totalobjs[i].name=="" +objecttoshow)
+                if(Totalobjs[i].name==objecttoshow)
                 {
                     Totalobjs[i].SetActive(true);
                 }
@@ -163,11 +163,10 @@ public class BackNavController : MonoBehaviour {
 
        // If the name is absent, findIndex1 is -1 and Remove throws.
        string trim_End = pageNavigationStr.Remove(findIndex1, Objectarray[positionValue].Length);
-       char[] removeUnderscore=trim_End.ToCharArray();
 
        // Drops the separator before the removed name. The name at index 0 has no separator before
        // it, so for "A_B" removing "A" leaves "_B".
-       if(findIndex1>0 && removeUnderscore[findIndex1-1]=='_')
+       if(findIndex1>0 && trim_End[findIndex1-1]=='_')
        {
            trim_End = trim_End.Remove(findIndex1-1, 1);
        }
@@ -229,8 +228,6 @@ public class BackNavController : MonoBehaviour {
             {
                 char[] delimiter= {'_'};
  
-                int findIndex1 = pageNavigationStr.IndexOf(""+pageNavigationStr); 
-
                 string [] Objectarray =pageNavigationStr.Split(delimiter);
 
                 if(Objectarray.Length>0)

@@ -14,8 +14,8 @@ public class Brush : MonoBehaviour
     void OnTriggerStay(Collider cold)
     {
         targetType = cold.GetComponent<DeseaseType>();
-        // Only type index 0 is brushed. MyFun runs on every stay step while overlapping.
-        if (targetType  && (int)targetType.myType ==0)
+        // Only fungus1 is brushed. MyFun runs on every stay step while overlapping.
+        if (targetType  && targetType.myType == DeseaseType.ThisType.fungus1)
         {
             targetType.MyFun();
             ShowEffect(cold.transform.position);
@@ -32,7 +32,7 @@ public class Brush : MonoBehaviour
 
         targetType = cold.GetComponent<DeseaseType>();
         // The bubbles effect is created once and then moved and reused for later contacts.
-        if (targetType && (int)targetType.myType == 0 && bubEffect == null)
+        if (targetType && targetType.myType == DeseaseType.ThisType.fungus1 && bubEffect == null)
         { 
             bubEffect = EffectsController.instance.ShowEffect("bubbles", cold.transform.position);
         }

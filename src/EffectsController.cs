@@ -13,7 +13,6 @@ public class EffectsController : MonoBehaviour {
    /// </summary>
    public GameObject ShowEffect(string str, Vector3 pos)
     {
-     GameObject gob = PoolingSystem.Instance.InstantiateAPS(str, pos, Quaternion.identity);
-    return gob;
+    return PoolingSystem.Instance.InstantiateAPS(str, pos, Quaternion.identity);
     }
 }

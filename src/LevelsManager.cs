@@ -75,7 +75,7 @@ public class LevelsManager : MonoBehaviour
 
 		ingameCanvas.SetActive(true);
 
-        targetPageTxt.text = targTxtStart[lvlTextIndexes[currentLevel]] + Names[CharIndex]+ targTxtEnd[lvlTextIndexes[currentLevel]] + "";
+        targetPageTxt.text = targTxtStart[lvlTextIndexes[currentLevel]] + Names[CharIndex]+ targTxtEnd[lvlTextIndexes[currentLevel]];
         targetPop.SetActive(true);
 
 		// The intro stays _delay (3s), slides up over 0.5s and is destroyed at 4s.

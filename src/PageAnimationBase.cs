@@ -234,7 +234,6 @@ public class PageAnimationBase : MonoBehaviour {
     }
 	public void Getalljellyreferences()
 	{
-		 Jellyanim = new JellyScaleLoop[this.transform.GetComponentsInChildren<JellyScaleLoop> ().Length];
 		// Inactive children are skipped here, so this must run before the page hides itself.
 		Jellyanim=	this.transform.GetComponentsInChildren<JellyScaleLoop> ();
 	}

@@ -64,7 +64,6 @@ public class Remover : MonoBehaviour {
                 if (targetType.gameObject.GetComponent<Rigidbody>() == null)
                 {
                     targetType.gameObject.AddComponent<Rigidbody>();
-                    Collider myCollider = targetType.gameObject.GetComponent<Collider>();
                     targetType.DestroyMe(0.2f);
                 }
                 if (hands.Length>0) 

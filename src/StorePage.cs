@@ -21,8 +21,8 @@ public class StorePage : PageAnimationBase {
 			Open (true, false);
 		// Shows the strings stored in PlayerPrefs under each product id. A missing key gives empty
 		// text.
-		NoAdsTxt.text=PlayerPrefs.GetString(AdsManager.Instance.productIds[0].id).ToString();
-		UnlockAllTxt.text=PlayerPrefs.GetString(AdsManager.Instance.productIds[1].id).ToString();
+		NoAdsTxt.text=PlayerPrefs.GetString(AdsManager.Instance.productIds[0].id);
+		UnlockAllTxt.text=PlayerPrefs.GetString(AdsManager.Instance.productIds[1].id);
 	}
 	
 	public override void backClose()

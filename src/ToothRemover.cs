@@ -58,7 +58,6 @@ public class ToothRemover : MonoBehaviour {
             if (targetType && targetType.gameObject.GetComponent<Rigidbody2D>() == null)
             {
                 targetType.gameObject.AddComponent<Rigidbody2D>();
-                Collider2D myCollider = targetType.gameObject.GetComponent<Collider2D>();
 				
                 targetType.DestroyMe(1.0f);
                 FreeHands();
