@@ -209,14 +209,14 @@ public class DeseaseType : MonoBehaviour
     }
 
     /// <summary>
-    /// Destroys after Delayy and recounts after the same delay. The blink effect is spawned at most
+    /// Destroys after delay and recounts after the same delay. The blink effect is spawned at most
     /// once per instance.
     /// </summary>
-    public void DestroyMe(float Delayy)
+    public void DestroyMe(float delay)
     {
         // Runs on WinConditions so the coroutine outlives this object.
-        WinConditions.instance.StartCoroutine(WinConditions.instance.CalculateLeft(Delayy));
-		Destroy(gameObject, Delayy);
+        WinConditions.instance.StartCoroutine(WinConditions.instance.CalculateLeft(delay));
+		Destroy(gameObject, delay);
 		if(gob == null)
 		{
 			gob =EffectsController.instance.ShowEffect("BlinkAnim", transform.position);

@@ -28,11 +28,11 @@ public class InGameSounds : MonoBehaviour
 	/// <summary>
 	/// Skipped while the source is playing, so a new clip never cuts off the current one.
 	/// </summary>
-	public void PlaySound(int val,ulong delayyy = 0)
+	public void PlaySound(int val,ulong delay = 0)
 	{
 		if (!RPlayer.obj.SOUNDSOURCE.isPlaying)
 		{
-				RPlayer.obj.PlayClip(val, delayyy);
+				RPlayer.obj.PlayClip(val, delay);
 		}
 	}
 

@@ -52,15 +52,15 @@ public class IngameTarget : MonoBehaviour
         {
             if (WinConditions.instance.targetData[i] > 0)
             {
-                GameObject ll = GameObject.Instantiate(myTile) as GameObject;
-                ll.name = "Tile" + i;
-                ll.transform.parent = transform;
-                ll.transform.localScale = Vector3.one;
-                ll.SetActive(true);
-                ll.transform.localPosition = myTile.transform.localPosition + (transform.up) * (h * 100);
+                GameObject tile = GameObject.Instantiate(myTile) as GameObject;
+                tile.name = "Tile" + i;
+                tile.transform.parent = transform;
+                tile.transform.localScale = Vector3.one;
+                tile.SetActive(true);
+                tile.transform.localPosition = myTile.transform.localPosition + (transform.up) * (h * 100);
 
-                ll.GetComponentInChildren<Text>().text = WinConditions.instance.targetData[i] + "";
-                myTiles.Add(ll);
+                tile.GetComponentInChildren<Text>().text = WinConditions.instance.targetData[i] + "";
+                myTiles.Add(tile);
                 Debug.Log("val" + h);
                 // Summary labels fill in tile order and are skipped when there are fewer labels
                 // than tiles.
@@ -68,9 +68,9 @@ public class IngameTarget : MonoBehaviour
                 LcSummaryTexts[h].text = detialsTxts[i];
                 h++;
                 targIndexes.Add(i);
-                ll.GetComponent<Image>().overrideSprite = imgs[i];
+                tile.GetComponent<Image>().overrideSprite = imgs[i];
                 // The check mark stays at scale zero until that count reaches zero.
-                ll.GetComponentInChildren<RawImage>().transform.localScale = Vector3.zero;
+                tile.GetComponentInChildren<RawImage>().transform.localScale = Vector3.zero;
             }
         }
 

@@ -124,9 +124,9 @@ public class LevelsManager : MonoBehaviour
     {
 
         // Deactivates every level, then activates only lvNo.
-        foreach(GameObject gg in levels)
+        foreach(GameObject level in levels)
         {
-            gg.SetActive(false);
+            level.SetActive(false);
         }
         levels[lvNo].SetActive(true);
     }
@@ -164,9 +164,9 @@ public class LevelsManager : MonoBehaviour
     {
         
         GetAllChars();
-        foreach (InGameChar i in allChars)
+        foreach (InGameChar character in allChars)
         {
-            i.gameObject.SetActive(false);
+            character.gameObject.SetActive(false);
         }
         // The integer Random.Range excludes the upper bound, so this picks any patient. There must
         // be at least one.

@@ -17,11 +17,11 @@ public class LimitInCircle : MonoBehaviour
             mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             mousePos.z = initialPos.z;
 
-            Vector3 difff = mousePos - initialPos;
+            Vector3 offset = mousePos - initialPos;
             // Follows the pointer but stays within 2 units of the start. It eases there and
             // springs back on release.
-            difff = Vector3.ClampMagnitude(difff, 2.0f);
-            transform.position = Vector3.Lerp(transform.position, initialPos + difff, Time.deltaTime * 15);
+            offset = Vector3.ClampMagnitude(offset, 2.0f);
+            transform.position = Vector3.Lerp(transform.position, initialPos + offset, Time.deltaTime * 15);
 
         }
         else

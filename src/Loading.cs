@@ -21,22 +21,22 @@ public class Loading : MonoBehaviour
                 _instance.gameObject.AddComponent<DontDestroy>();
 
             }
-            if (!newobj)
+            if (!loadingCanvas)
             {
-                newobj = (GameObject)Instantiate(Resources.Load("Canvas_Loading"));
-                newobj.transform.parent = _instance.transform;
+                loadingCanvas = (GameObject)Instantiate(Resources.Load("Canvas_Loading"));
+                loadingCanvas.transform.parent = _instance.transform;
             }
 
             return _instance;
         }
     }
 
-    static GameObject newobj;
+    static GameObject loadingCanvas;
 
     public void LoadLevel(string str, bool needHelp = true)
     {
 
-        newobj.SetActive(true);
+        loadingCanvas.SetActive(true);
         Application.LoadLevelAsync(str);
 
     }
@@ -44,7 +44,7 @@ public class Loading : MonoBehaviour
     void OnLevelWasLoaded()
     {
        Debug.Log("adada");
-        newobj.SetActive(false);
+        loadingCanvas.SetActive(false);
         // Cancelling first keeps only one ShowAds pending after each scene load.
         CancelInvoke("ShowAds");
         Invoke("ShowAds", 1);

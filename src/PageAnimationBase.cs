@@ -348,18 +348,18 @@ public class PageAnimationBase : MonoBehaviour {
 
 		// The page slide ends after delay + time = 0 + 0.5 = 0.5 s, so buttons start popping once
 		// the page lands. Each later button adds 0.1 s, so the third one starts at 0.7 s.
-		float thisDelay = 0;
+		float slideTime = 0;
 		if(hashTab.ContainsKey("delay"))
 		{
-			thisDelay += float.Parse(hashTab["delay"].ToString());
+			slideTime += float.Parse(hashTab["delay"].ToString());
 		}
 
 		
 		if(hashTab.ContainsKey("time"))
 		{
-			thisDelay += float.Parse(hashTab["time"].ToString());
+			slideTime += float.Parse(hashTab["time"].ToString());
 		}
-		Debug.Log(thisDelay);
+		Debug.Log(slideTime);
 		UpdatePageStatus ();
 		Showblackbg.Showimagenow ();
 
@@ -374,7 +374,7 @@ public class PageAnimationBase : MonoBehaviour {
 		if (btns != null && btns.Length > 0) {
 			for(int i=0;i<btns.Length;i++)
 			{
-				Buttonanim(btns[i].gameObject, thisDelay + this.thisDelay);
+				Buttonanim(btns[i].gameObject, slideTime + thisDelay);
 				this.thisDelay += 0.1f;
 			}
 		}

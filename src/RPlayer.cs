@@ -164,26 +164,26 @@ public class RPlayer : MonoBehaviour {
 	}
 
 
-	public void PlayClip(int clipindex,ulong delayy) {
+	public void PlayClip(int clipindex,ulong delay) {
 		// An index at or past the end of soundclips returns without touching the source.
 		if(clipindex >= soundclips.Length) return;
 		if(!ismutesound){
             SOUNDSOURCE.clip = soundclips[clipindex];
 
-            SOUNDSOURCE.Play(delayy);
+            SOUNDSOURCE.Play(delay);
 		}
 	}
 	
-	public void PlaySource3Clip(int clipindex,ulong delayy = 0,string Empty = " no char sound") {
+	public void PlaySource3Clip(int clipindex,ulong delay = 0,string Empty = " no char sound") {
 		if(clipindex >= source3clips.Length) return;
 		if(!ismutesound){
               SOURCE3.clip = source3clips[clipindex];
               // AudioSource.Play(ulong) takes the delay in samples.
-              SOURCE3.Play(delayy);
+              SOURCE3.Play(delay);
 		}  
 	}
 
-    public void PlaySource4Clip(int clipindex, ulong delayy)
+    public void PlaySource4Clip(int clipindex, ulong delay)
     {
         if (clipindex >= source4clips.Length) return;
         // A request made while SOURCE4 is still playing is dropped, so the current clip is never
@@ -192,11 +192,11 @@ public class RPlayer : MonoBehaviour {
         {
             SOURCE4.clip = source4clips[clipindex];
 
-            SOURCE4.Play(delayy);
+            SOURCE4.Play(delay);
         }
     }
 
-    public void PlaySource5Clip(int clipindex, ulong delayy)
+    public void PlaySource5Clip(int clipindex, ulong delay)
     {
         if (clipindex > source5clips.Length) return; 
         // Only indices below the array length reach playback.
@@ -204,18 +204,18 @@ public class RPlayer : MonoBehaviour {
         {
             SOURCE5.clip = source5clips[clipindex];
 
-            SOURCE5.Play(delayy);
+            SOURCE5.Play(delay);
         }
     }
 
-    public void PlaySource6Clip(int clipindex, ulong delayy)
+    public void PlaySource6Clip(int clipindex, ulong delay)
     {
         if (clipindex > source6clips.Length) return;
         if (!ismutesound && clipindex < source6clips.Length)
         {
             SOURCE6.clip = source6clips[clipindex];
 
-            SOURCE6.Play(delayy);
+            SOURCE6.Play(delay);
         }
     }
 }

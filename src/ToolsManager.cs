@@ -101,9 +101,9 @@ public class ToolsManager : MonoBehaviour
             toShow[i] = allTools[itemsRequired[i]];
         }
         // Every tool is hidden first so only this level's tools remain visible.
-        foreach (GameObject _allObj in allTools)
+        foreach (GameObject tool in allTools)
         {
-            _allObj.SetActive(false);
+            tool.SetActive(false);
         }
         for (int i = 0; i < toShow.Length; i++)
         {
