@@ -142,7 +142,7 @@ public class BackNavController : MonoBehaviour {
          
        char[] delimiter= {'_'};
 
-       int findIndex1 = ("_" + pageNavigationStr + "_").IndexOf("_" + Nameofsubstring + "_"); 
+       int findIndex = ("_" + pageNavigationStr + "_").IndexOf("_" + Nameofsubstring + "_"); 
 
        string [] Objectarray =pageNavigationStr.Split(delimiter);
       
@@ -161,14 +161,14 @@ public class BackNavController : MonoBehaviour {
 
 
 
-       // If the name is absent, findIndex1 is -1 and Remove throws.
-       string trim_End = pageNavigationStr.Remove(findIndex1, Objectarray[positionValue].Length);
+       // If the name is absent, findIndex is -1 and Remove throws.
+       string trim_End = pageNavigationStr.Remove(findIndex, Objectarray[positionValue].Length);
 
        // Drops the separator before the removed name. The name at index 0 has no separator before
        // it, so for "A_B" removing "A" leaves "_B".
-       if(findIndex1>0 && trim_End[findIndex1-1]=='_')
+       if(findIndex>0 && trim_End[findIndex-1]=='_')
        {
-           trim_End = trim_End.Remove(findIndex1-1, 1);
+           trim_End = trim_End.Remove(findIndex-1, 1);
        }
 
 

@@ -31,7 +31,7 @@ public class DeseaseType : MonoBehaviour
     public Color metClr;
     public int myStrength = 150;
 
-    GameObject gob;
+    GameObject blinkEffect;
     void Start()
     {
         // Renderer.material gives this renderer its own material copy, so fading one ailment
@@ -217,9 +217,9 @@ public class DeseaseType : MonoBehaviour
         // Runs on WinConditions so the coroutine outlives this object.
         WinConditions.instance.StartCoroutine(WinConditions.instance.CalculateLeft(delay));
 		Destroy(gameObject, delay);
-		if(gob == null)
+		if(blinkEffect == null)
 		{
-			gob =EffectsController.instance.ShowEffect("BlinkAnim", transform.position);
+			blinkEffect =EffectsController.instance.ShowEffect("BlinkAnim", transform.position);
 		}
 		if (RPlayer.obj)
 		{

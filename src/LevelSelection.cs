@@ -19,7 +19,7 @@ public class LevelSelection : MonoBehaviour
 		public static int[] unlockLvlStatus;
 		Vector3 distaceDragged=Vector3.zero;
 		Vector3 initPosition=Vector3.zero;
-		int _level=0;
+		int slideIndex=0;
 		public static int SelectedLevel=0;
 		Vector3 initPlayScale=Vector3.zero;
 		public Sprite lockTexture;
@@ -156,14 +156,14 @@ public class LevelSelection : MonoBehaviour
             SelectedLevel++;
 
             // The slide index wraps from totalSlides (the last index) back to 0.
-            if(_level>=totalSlides){ _level =0; } else {_level++;}
+            if(slideIndex>=totalSlides){ slideIndex =0; } else {slideIndex++;}
 
             targetPos -= Vector3.right * 8;
 			
 			// The container moves by targetPos, so placing the slide at -targetPos keeps it
 			// centred on screen.
-			levelSlides[_level].transform.localPosition = targetPos*-1;
-			levelSlides[_level].Show ();
+			levelSlides[slideIndex].transform.localPosition = targetPos*-1;
+			levelSlides[slideIndex].Show ();
                 ShowPlayBtn ();
               
 
@@ -179,16 +179,16 @@ public class LevelSelection : MonoBehaviour
 				SelectedLevel =0;
 				return;
 			}
-			if(_level<=0){ _level = levelSlides.Length-1;
+			if(slideIndex<=0){ slideIndex = levelSlides.Length-1;
 					SelectedLevel--;}
 
-					else{_level--;
+					else{slideIndex--;
 					SelectedLevel--;}
 
 			targetPos += Vector3.right * 8;
 			
-			levelSlides[_level].transform.localPosition = targetPos*-1;
-			levelSlides[_level].Show ();
+			levelSlides[slideIndex].transform.localPosition = targetPos*-1;
+			levelSlides[slideIndex].Show ();
 
                 ShowPlayBtn ();
              
@@ -204,17 +204,17 @@ public class LevelSelection : MonoBehaviour
 			{
 
 				
-			if(_level>=totalSlides){ _level =0; }
+			if(slideIndex>=totalSlides){ slideIndex =0; }
 				
 				
-				else {_level++;}
+				else {slideIndex++;}
 				
 			}
 			
 			targetPos += Vector3.right *(8*lvlNumber);
 			
-			levelSlides[_level].transform.localPosition = targetPos*-1;
-			levelSlides[_level].Show ();
+			levelSlides[slideIndex].transform.localPosition = targetPos*-1;
+			levelSlides[slideIndex].Show ();
 
                 ShowPlayBtn ();
               

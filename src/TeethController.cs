@@ -7,7 +7,7 @@ public class TeethController : MonoBehaviour
 
     public static TeethController instance;
 
-    int[] vals;
+    int[] teethToHide;
     void Awake()
     {
         instance = this;
@@ -18,30 +18,30 @@ public class TeethController : MonoBehaviour
         // The teethToHide values index this child order.
         allTeeth = gameObject.GetComponentsInChildren<SpriteRenderer>();
 
-        vals = LevelsManager.Instance.levelsDat[LevelsManager.currentLevel].teethToHide;
+        teethToHide = LevelsManager.Instance.levelsDat[LevelsManager.currentLevel].teethToHide;
         HideTeeth();
     }
     public void HideTeeth()
     {
-        for(int i=0; i<vals.Length; i++)
+        for(int i=0; i<teethToHide.Length; i++)
         {
-            allTeeth[vals[i]].gameObject.SetActive(false);
+            allTeeth[teethToHide[i]].gameObject.SetActive(false);
         }
     }
     /// <summary>
-    /// val must index allTeeth. The tooth rises from 1 unit below and fades in over 1s after a 1s
-    /// delay, and the blink effect appears at once.
+    /// toothIndex must index allTeeth. The tooth rises from 1 unit below and fades in over 1s after
+    /// a 1s delay, and the blink effect appears at once.
     /// </summary>
-    public void ShowTooth(int val)
+    public void ShowTooth(int toothIndex)
     {
 
-        for (int i = 0; i < vals.Length; i++)
+        for (int i = 0; i < teethToHide.Length; i++)
         {
-            allTeeth[val].gameObject.SetActive(true);
+            allTeeth[toothIndex].gameObject.SetActive(true);
         }
-        iTween.MoveFrom(allTeeth[val].gameObject, iTween.Hash("y", allTeeth[val].transform.position.y - 1.0f, "time", 1, "delay", 1));
-        iTween.FadeFrom(allTeeth[val].gameObject, iTween.Hash("a", 0, "time", 1, "delay", 1));
+        iTween.MoveFrom(allTeeth[toothIndex].gameObject, iTween.Hash("y", allTeeth[toothIndex].transform.position.y - 1.0f, "time", 1, "delay", 1));
+        iTween.FadeFrom(allTeeth[toothIndex].gameObject, iTween.Hash("a", 0, "time", 1, "delay", 1));
 
-        EffectsController.instance.ShowEffect("BlinkAnim", allTeeth[val].gameObject.transform.position);
+        EffectsController.instance.ShowEffect("BlinkAnim", allTeeth[toothIndex].gameObject.transform.position);
     }
 }
